@@ -200,12 +200,13 @@ public static class Levels {
 		move.play5 = new Texture2D ();
 		move.play6 = new Texture2D ();
 		move.play7 = new Texture2D ();
-		Obj ("Ground").Solid ();
-		Obj ("Item_Coin_A").At (0, 1, 20).Solid ();
-		Obj ("Item_Coin_A").At (0, 1, 30).Solid ();
+		// Tagged as named, so that the host can find them for a contact.
+		Obj ("Ground", null, "Ground").Solid ();
+		Obj ("Item_Coin_A", null, "Item_Coin_A").At (0, 1, 20).Solid ();
+		Obj ("Item_Coin_A", null, "Item_Coin_A").At (0, 1, 30).Solid ();
 		Obj ("movecollider", null, "movecollider").At (0, 0, 60).Solid ();
-		Obj ("Water").At (0, -5, 90).Solid ();
-		Obj ("TileCollider").At (0, 1, 120).Solid ();
+		Obj ("Water", null, "Water").At (0, -5, 90).Solid ();
+		Obj ("TileCollider", null, "TileCollider").At (0, 1, 120).Solid ();
 		Obj ("TowerEnd", null, "TowerEnd").At (0, 0, 150);
 	}
 }
