@@ -157,7 +157,7 @@ public static class Levels {
 		GameObject hurdle = Tile ("dungeon_hurdle", "StraightTile");
 		Obj ("Hurdle", hurdle, "Hurdle").At (0, 1, 0).Solid ();
 		GameObject zombies = Tile ("dungeon_zombie", "StraightTile");
-		GameObject zombie = Obj ("Zombie", zombies, "Zombie").At (0, 0, 5).Solid ();
+		GameObject zombie = Obj ("Zombie", zombies, "Zombie").At (-3, 0, 5).Solid ();
 		zombie.AddComponent<Animation> ();
 		zombie.AddComponent<ZombieScript> ();
 		Engine.Prefab (hurdle);

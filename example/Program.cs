@@ -29,11 +29,17 @@ public static class Host {
 		Engine.touches = new Touch[0];
 	}
 
+	// Only an enabled collider is touched.
+	static bool Touches (GameObject g) {
+		return g.collider != null && g.collider.enabled;
+	}
+
 	// A contact between the named object and the nearest active object with the tag, on both.
 	static string Contact (string kind, string name, string tag) {
 		GameObject a = GameObject.Find (name);
 		if (a == null) return "no active object named " + name;
-		GameObject b = Engine.Objects.Where (g => g.tag == tag && g.activeInHierarchy && g != a)
+		if (!Touches (a)) return name + " has no enabled collider";
+		GameObject b = Engine.Objects.Where (g => g.tag == tag && g.activeInHierarchy && g != a && Touches (g))
 			.OrderBy (g => Vector3.Distance (g.transform.position, a.transform.position)).FirstOrDefault ();
 		if (b == null) return "no active object tagged " + tag;
 		if (kind == "trigger") {

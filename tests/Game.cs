@@ -19,7 +19,10 @@ static class Game {
 
 	public static string Do (params string[] commands) {
 		string s = null;
-		foreach (string c in commands) s = Host.Do (c);
+		foreach (string c in commands) {
+			s = Host.Do (c);
+			Assert.StartsWith (Engine.LevelName + " t=", s);
+		}
 		return s;
 	}
 
