@@ -114,7 +114,12 @@ public static class Host {
 	}
 
 	static void Main (string[] args) {
-		Host.Start (args.Length > 0 ? args [0] : Levels.names [0]);
+		string level = args.Length > 0 ? args [0] : Levels.names [0];
+		if (!Levels.names.Contains (level)) {
+			Console.WriteLine ("no level named " + level + "; the build list: " + string.Join (" ", Levels.names));
+			return;
+		}
+		Host.Start (level);
 		Console.WriteLine (Status ());
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine ()) != null) {
