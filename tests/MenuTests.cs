@@ -4,22 +4,6 @@ using Xunit;
 using static Game;
 
 public class MenuTests {
-	static GameObject[] Tiles () {
-		return Engine.Objects.Where (g => g.GetComponent<TilesScript> () != null && g.transform.parent == null).ToArray ();
-	}
-
-	static float Length (GameObject tile) {
-		return tile.tag == "StraightTile" ? 28.29998f : tile.tag == "CrossRoad" ? 16.07004f : 50.91928f;
-	}
-
-	// Each tile stands half its own length plus half the previous one's beyond it.
-	public static void AssertSpacing (GameObject[] tiles) {
-		for (int i = 1; i < tiles.Length; i++) {
-			float gap = tiles [i].transform.position.z - tiles [i - 1].transform.position.z;
-			Assert.Equal (Length (tiles [i - 1]) / 2 + Length (tiles [i]) / 2, gap, 0.01);
-		}
-	}
-
 	[Fact]
 	public void BackdropLaysTilesAheadOfTheMovingCameraAndRemovesPassedOnes () {
 		Start ("MainManu");

@@ -13,10 +13,6 @@ public class RunTests {
 		return Vector3.Distance (a.transform.position, Obj (b).transform.position);
 	}
 
-	static GameObject[] Tiles () {
-		return Engine.Objects.Where (g => g.GetComponent<TilesScript> () != null && g.transform.parent == null).ToArray ();
-	}
-
 	[Fact]
 	public void RiderRunsForwardChangesLaneJumpsAndLands () {
 		Start ("ArcharRun");
@@ -73,7 +69,7 @@ public class RunTests {
 		for (int step = 0; step < 60; step++) {
 			Do ("wait 0.5");
 			GameObject[] tiles = Tiles ();
-			MenuTests.AssertSpacing (tiles);
+			AssertSpacing (tiles);
 			for (int i = 0; i + 1 < tiles.Length; i++) {
 				kinds.Add (tiles [i].tag);
 				if (tiles [i].name == "dungeon_hurdle(Clone)" || tiles [i].name == "dungeon_zombie(Clone)" || tiles [i].name == "dungeon_corridor_hurdle(Clone)")
