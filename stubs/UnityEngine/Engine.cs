@@ -14,7 +14,7 @@ namespace UnityEngine {
 		internal static int frame;
 		internal static int level;
 		internal static int pending = -1;
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo> ();
 
 		// Input for the next frame, as the host sets it.
 		public static Touch[] touches = new Touch[0];
@@ -121,11 +121,10 @@ namespace UnityEngine {
 		// Calls a method by name, public or private, with no argument or the one given.
 		internal static void Call (MonoBehaviour b, string name, object value) {
 			Type t = b.GetType ();
-			string key = t.FullName + "." + name;
 			MethodInfo m;
-			if (!methods.TryGetValue (key, out m)) {
+			if (!methods.TryGetValue ((t, name), out m)) {
 				m = t.GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				methods [key] = m;
+				methods [(t, name)] = m;
 			}
 			if (m == null) return;
 			object[] args = m.GetParameters ().Length == 0 ? null : new object[] { value };
