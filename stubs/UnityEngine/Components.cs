@@ -56,8 +56,9 @@ namespace UnityEngine {
 	}
 
 	public class Animator : Behaviour {
-		[NonSerialized] Dictionary<string, float> floats = new Dictionary<string, float> ();
-		public void SetFloat (string name, float value) { floats [name] = value; }
+		// Kept as the engine's call; nothing reads an animator's parameters here.
+		public void SetFloat (string name, float value) {
+		}
 	}
 
 	public class AudioClip : Object {

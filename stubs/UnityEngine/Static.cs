@@ -65,10 +65,10 @@ namespace UnityEngine {
 		public static Collider[] OverlapSphere (Vector3 position, float radius) {
 			var found = new List<Collider> ();
 			foreach (GameObject g in Engine.objects) {
-				if (!g.activeInHierarchy) continue;
+				if (!g.activeInHierarchy || Vector3.Distance (g.transform.position, position) > radius) continue;
 				foreach (Component c in g.components) {
 					var col = c as Collider;
-					if (col != null && col.enabled && Vector3.Distance (g.transform.position, position) <= radius) found.Add (col);
+					if (col != null && col.enabled) found.Add (col);
 				}
 			}
 			return found.ToArray ();
