@@ -12,6 +12,7 @@ public class HorseScript : MonoBehaviour {
 	public bool Headstart;					// it identifies the gem if its acived and it triggers the reaction
 	public bool magnet;						// it identifies the gem if its acived and it triggers the reaction
 	bool magnettimer;						// starts the timer that disables the magnet gem
+	int magnetpickups;						// counts the timers, so only the latest disables it
 	ScoreGame Scoregems;					// the score tha game has store the whole score anssigned to another object when clicked for main meny
 	public Vector3 SpinSceneposition;	
 	
@@ -61,7 +62,7 @@ public class HorseScript : MonoBehaviour {
 		}
 
 		// WaitMagnet clears magnettimer first, so each pickup starts only one 10 s timer. A second
-		// pickup does not extend it, because the earlier timer still clears magnet.
+		// pickup extends it, because only the latest timer clears magnet.
 		if (magnettimer) {				//Magnet gem activation
 
 			StartCoroutine(WaitMagnet(10));
@@ -121,10 +122,12 @@ public class HorseScript : MonoBehaviour {
 	IEnumerator WaitMagnet(float wait) {	//magnet gem activation timer
 
 		magnettimer = false;
+		int pickup = ++magnetpickups;
 
 		yield return new WaitForSeconds (wait);
 
-		magnet = false;
+		if (pickup == magnetpickups)
+			magnet = false;
 
 	}
 
@@ -178,7 +181,8 @@ public class HorseScript : MonoBehaviour {
 			if (coll.gameObject.tag == "Zombie") {
 
 
-				SpinSceneposition = obj.transform.position;
+				if(!Die)
+					SpinSceneposition = obj.transform.position;
 
 				Die = true;
 

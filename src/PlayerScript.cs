@@ -17,6 +17,7 @@ public class PlayerScript : MonoBehaviour {
 
 	public bool magnet;
 	private bool magnettimer;
+	private int magnetpickups;
 
 	ScoreGame Scoregems;
 	
@@ -107,8 +108,10 @@ public class PlayerScript : MonoBehaviour {
 	IEnumerator WaitMagnet(float wait)
 	{
 		magnettimer = false;
+		int pickup = ++magnetpickups;
 		yield return new WaitForSeconds(wait);
-		magnet = false;
+		if(pickup == magnetpickups)
+			magnet = false;
 	}
 	
 	void OnCollisionEnter(Collision col)

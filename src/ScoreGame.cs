@@ -102,12 +102,13 @@ public class ScoreGame : MonoBehaviour {
 		
 		if(multiplier2)
 		{
+			// Doubling lasts until X2sec passes 10, about 11 seconds, then X2 is halved; integer
+			// division means a doubled 5 (10) returns to 5. A pickup while doubled doubles no more.
+			if(!multiplierTimer)
+				X2 = X2 *2;
 			multiplierTimer = true;
 			X2second = Time.time + 1f;
 			multiplier2 = false;
-			// Doubling lasts until X2sec passes 10, about 11 seconds, then X2 is halved; integer
-			// division means a doubled 5 (10) returns to 5.
-			X2 = X2 *2;
 		}
 
 		if(second <= Time.time)

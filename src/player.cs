@@ -65,6 +65,8 @@ public class player : MonoBehaviour {
 	
 	public bool arrowtimer=true;
 	
+	bool speeduptimer=true;
+	
 	public bool jumpvelocity=true;
 	
 	public bool enableHorse;
@@ -294,12 +296,15 @@ public class player : MonoBehaviour {
 			
 			archer.animation["run"].speed=2f;	
 			
-			// A boost with Headstart lasts 10 seconds, otherwise 7. A new coroutine starts on
-			// every boosted frame.
-			if(Objplayer.Headstart)
-				StartCoroutine(WaitSpeedup(10f));	
-			else
-				StartCoroutine(WaitSpeedup(7f));	
+			// A boost with Headstart lasts 10 seconds, otherwise 7, timed from its first frame.
+			if(speeduptimer)
+			{
+				speeduptimer=false;
+				if(Objplayer.Headstart)
+					StartCoroutine(WaitSpeedup(10f));	
+				else
+					StartCoroutine(WaitSpeedup(7f));	
+			}
 		}
 		else
 		{
@@ -377,6 +382,7 @@ public class player : MonoBehaviour {
 	IEnumerator WaitSpeedup(float timer)
 	{
 		yield	return new WaitForSeconds(timer);	
+		speeduptimer=true;
 		speedupRelaxation=true;
 		Objplayer.speedup=false;
 		Objplayer.Headstart=false;

@@ -7,6 +7,7 @@ public class RunTests {
 	static player Rider { get { return Get<player> ("spinScene"); } }
 	static PlayerScript Archer { get { return Get<PlayerScript> ("archer"); } }
 	static ScoreGame Score { get { return Get<ScoreGame> ("General Script"); } }
+	static PathGeneration Path { get { return Get<PathGeneration> ("General Script"); } }
 	static float X { get { return Obj ("spinScene").transform.position.x; } }
 
 	static float Distance (GameObject a, string b) {
@@ -253,6 +254,10 @@ public class RunTests {
 		Assert.False (Get<HorseScript> ("Horse").Die);
 		Do ("wait 2");
 		Assert.True (Get<BoxCollider> ("archer").enabled);
+		// A second boost soon after runs its full time too.
+		Object.Instantiate (Path.Speedup, Vector3.zero, Quaternion.identity);
+		Do ("wait 1", "trigger archer Speedup", "wait 6.5");
+		Assert.Equal (70, Rider.speed);
 	}
 
 	[Fact]
@@ -275,7 +280,11 @@ public class RunTests {
 		Assert.Equal (2, Score.X2);
 		Assert.True (Shown ("GX2") && !Shown ("GX1"));
 		Assert.InRange (Score.SecondScore, 2 * Rider.speed - 2, 2 * Rider.speed + 2);
-		Do ("wait 9.7");
+		// A second pickup while doubled does not double again.
+		Object.Instantiate (Path.Multiplier, Vector3.zero, Quaternion.identity);
+		Do ("trigger archer Multiplier", "wait 0.1");
+		Assert.Equal (2, Score.X2);
+		Do ("wait 9.6");
 		Assert.Equal (2, Score.X2);
 		Until (() => Score.X2 == 1, 1);
 		Assert.True (Shown ("GX1") && !Shown ("GX2"));
