@@ -27,9 +27,9 @@ public class BlueGems : MonoBehaviour {
 
 		Startmoving = false;
 		Objplayer = GameObject.FindGameObjectWithTag ("archer").GetComponent <PlayerScript>();
-		Magnetpoint = GameObject.FindGameObjectWithTag  ("Magnetpoint") as GameObject;
-		CoinMove = GameObject.FindGameObjectWithTag  ("CoinMove") as GameObject;
-		archer = GameObject.FindGameObjectWithTag ("archer") as GameObject;
+		Magnetpoint = GameObject.FindGameObjectWithTag  ("Magnetpoint");
+		CoinMove = GameObject.FindGameObjectWithTag  ("CoinMove");
+		archer = GameObject.FindGameObjectWithTag ("archer");
 		ScoreGameScript = GameObject.FindGameObjectWithTag ("GeneralScript").GetComponent <ScoreGame>();
 	}
 	

@@ -19,7 +19,6 @@ public class PathGeneration : MonoBehaviour {
 	private GameObject	TileClone;
 	private int zombieGenerateYesNo;
 	private GameObject	ZombieClone;
-	private GameObject	GemsStraightTileClone;
 	private GameObject	GemsCorridortTileClone;
 	public GameObject Magnet;
 
@@ -85,7 +84,7 @@ public class PathGeneration : MonoBehaviour {
 			// Random.Range(0, 3) gives 0, 1 or 2, so about one tile in three gets gems.
 			if(RandomNumberGeneration(3) == 1)//every 3rd tile have gems
 			{
-				GemsStraightTileClone = (GameObject)Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
+				Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
 			}
 			
 			CurrentTile = TileClone;
@@ -123,13 +122,13 @@ public class PathGeneration : MonoBehaviour {
 				
 				if(RandomNumberGeneration(3) == 1)//every 3rd tile have gems
 				{
-					GemsStraightTileClone = (GameObject)Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
+					Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
 				}
 				
 				//magnet generate
                 if(magnetgenerate)
 				{
-					GemsStraightTileClone = (GameObject)Instantiate(Magnet, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
+					Instantiate(Magnet, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
 					magnetTimer = true;
 					magnetgenerate = false;
 				}
@@ -137,7 +136,7 @@ public class PathGeneration : MonoBehaviour {
 				//SaveMe generate
                 if(SaveMegenerate)
 				{
-					GemsStraightTileClone = (GameObject)Instantiate(SaveMe, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
+					Instantiate(SaveMe, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
 					SaveMeTimer = true;
 					SaveMegenerate = false;
 				}
@@ -146,7 +145,7 @@ public class PathGeneration : MonoBehaviour {
 				{
 					if(RandomNumberGeneration(3) == 1)
 					{
-						GemsStraightTileClone = (GameObject)Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
+						Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
 					}
 					
 				}
@@ -175,14 +174,14 @@ public class PathGeneration : MonoBehaviour {
 					//multiplier generate
 	                if(Multipliergenerate)
 					{
-						GemsStraightTileClone = (GameObject)Instantiate(Multiplier, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
+						Instantiate(Multiplier, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
 						MultiplierTimer = true;
 						Multipliergenerate = false;
 					}
 
 					if(RandomNumberGeneration(3) == 1)
 					{
-						GemsStraightTileClone = (GameObject)Instantiate(GemsCorridortTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
+						Instantiate(GemsCorridortTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
 					}
 				}
 				
@@ -200,7 +199,7 @@ public class PathGeneration : MonoBehaviour {
 					
 					if(RandomNumberGeneration(3) == 1)//every 3rd tile have gems
 					{
-						GemsStraightTileClone = (GameObject)Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
+						Instantiate(GemsStraightTile, CurrentTile.transform.position + GemsPositionGeneration(), CurrentTile.transform.rotation);
 					}
 					
 				}
@@ -223,7 +222,7 @@ public class PathGeneration : MonoBehaviour {
 				//speedup generate
                 if(Speedupgenerate)
 				{
-					GemsStraightTileClone = (GameObject)Instantiate(Speedup, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
+					Instantiate(Speedup, CurrentTile.transform.position + MagnetPositionGeneration(), CurrentTile.transform.rotation);
 					speedupTimer = true;
 					Speedupgenerate = false;
 				}
@@ -306,21 +305,18 @@ public class PathGeneration : MonoBehaviour {
 	
 	GameObject StraightHurdleTileGeneration()
 	{
-		GameObject StraightHurdle4 = Straight[Random.Range(0, Straight.Length)];
-		return StraightHurdle4;
+		return Straight[Random.Range(0, Straight.Length)];
 	}
 
 	GameObject CorridorHurdleTileGeneration()
 	{
-		GameObject CorridorHurdle = Corridor[Random.Range(0, Corridor.Length)];
-		return CorridorHurdle;
+		return Corridor[Random.Range(0, Corridor.Length)];
 	}
 
 	// random number generation 
 	int RandomNumberGeneration(int num){
 		// Returns 0 to num-1; callers compare with 1.
-		int rand = Random.Range(0, num);
-		return rand;
+		return Random.Range(0, num);
 	}
 	
 	// zombie position generator

@@ -64,8 +64,7 @@ public class ScoreGame : MonoBehaviour {
 		gems = 0;
 		
 		// New players start with 5 keys; an existing count is left as is.
-		if(PlayerPrefs.HasKey("keys")){
-		} else {
+		if(!PlayerPrefs.HasKey("keys")){
     		PlayerPrefs.SetInt("keys", 5);
 		}
 		
@@ -95,8 +94,7 @@ public class ScoreGame : MonoBehaviour {
 		if(MultiplierBoost){
 			// Booster forces X2 to 5, replacing any doubling in effect.
 			MultiplierBooster = 5;
-			X2 =0;
-			X2 = X2 + MultiplierBooster;
+			X2 = MultiplierBooster;
 			MultiplierBoost = false;
 		}
 		

@@ -56,8 +56,6 @@ public class player : MonoBehaviour {
 	
 	public GameObject Arrow;
 	
-	private GameObject CloneArrow;
-	
 	
 	private PlayerScript Objplayer;
 	
@@ -119,12 +117,7 @@ public class player : MonoBehaviour {
 	{
 		// While dead, input and lane movement are skipped, but the forward translate and speed
 		// logic below still run.
-		if (Objplayer.Die || ArcherDie)
-		{
-			
-			
-		}
-		else
+		if (!Objplayer.Die && !ArcherDie)
 		{
 		switch(state)
 		{
@@ -369,7 +362,7 @@ public class player : MonoBehaviour {
 		// The arrow spawns 0.3 seconds after the sound, at the right hand's pose at that moment.
 		yield	return new WaitForSeconds(0.3f);	
 		
-		CloneArrow=(GameObject)Instantiate(Arrow,RightHand.transform.position,RightHand.transform.rotation);
+		Instantiate(Arrow,RightHand.transform.position,RightHand.transform.rotation);
 	}
 	
 	IEnumerator WaitArrowTimer(float timer)
