@@ -3,31 +3,31 @@ using UnityEngine;
 public class ArrowMovement : MonoBehaviour {
 
 	player player_obj;
-	GameObject Zombiee;
+	GameObject zombie;
 	Vector3 target;
 
 	// Use this for initialization
 	void Start () {
 		player_obj = GameObject.Find("spinScene").GetComponent<player>();
-		Zombiee=GameObject.FindGameObjectWithTag ("Zombie");
+		zombie=GameObject.FindGameObjectWithTag ("Zombie");
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (Zombiee != null) {
+		if (zombie != null) {
 
-				target = Zombiee.transform.position;
+				target = zombie.transform.position;
 				// Aim one unit above the zombie's origin.
 				target.y = target.y+1;
 
 
 				transform.position = Vector3.MoveTowards (transform.position, target, 150.0f * Time.deltaTime);
 
-				transform.LookAt (Zombiee.transform.position);
+				transform.LookAt (zombie.transform.position);
 
 				// Retagging claims this zombie, so arrows starting later no longer find it under
 				// the Zombie tag.
-				Zombiee.tag = "ZombieKill";
+				zombie.tag = "ZombieKill";
 		} else {
 				transform.Translate (0, 0, 150.0f * Time.deltaTime);
 				Destroy (gameObject, 3.0f);

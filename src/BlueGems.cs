@@ -14,14 +14,14 @@ public class BlueGems : MonoBehaviour {
 	public bool aa;
 
 	public AudioClip coinsound;
-	AudioSource audiogamobject;
+	AudioSource coinAudio;
 	// Use this for initialization
 	void Start () {
 		aa =false;
 		magnet = true;
 		Player = GameObject.FindGameObjectWithTag ("Spinscene").GetComponent <player>();
 
-		audiogamobject = GameObject.FindGameObjectWithTag ("audiocoin").GetComponent <AudioSource>();
+		coinAudio = GameObject.FindGameObjectWithTag ("audiocoin").GetComponent <AudioSource>();
 
 
 
@@ -87,7 +87,7 @@ public class BlueGems : MonoBehaviour {
 		{
 			
 			
-			audiogamobject.Play();
+			coinAudio.Play();
 			
 			
 			ScoreGameScript.gems +=1;

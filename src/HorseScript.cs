@@ -4,8 +4,8 @@ using System.Collections;
 public class HorseScript : MonoBehaviour {
 	
 	public bool Die;						// If the player dies and he isnt protected and there isnt a gem saveme the game is over
-	player obj;								//The main script
-	BoxCollider colliderr;					
+	player playerScript;					//The main script
+	BoxCollider boxCollider;					
 	public Collider[] neighbourcol;			// it stores the hurdles and zombies of the area so when a saveme is used it destorys all the hurdles and zombies around the archer
 	public GameObject archer;
 	public bool speedup;					// it identifies the gem if its acived and it triggers the reaction
@@ -13,7 +13,7 @@ public class HorseScript : MonoBehaviour {
 	public bool magnet;						// it identifies the gem if its acived and it triggers the reaction
 	bool magnettimer;						// starts the timer that disables the magnet gem
 	int magnetpickups;						// counts the timers, so only the latest disables it
-	ScoreGame Scoregems;					// the score tha game has store the whole score anssigned to another object when clicked for main meny
+	ScoreGame ScoreGameScript;				// the score tha game has store the whole score anssigned to another object when clicked for main meny
 	public Vector3 SpinSceneposition;	
 	
 	private AudioSource HorseRunningSound;
@@ -28,25 +28,25 @@ public class HorseScript : MonoBehaviour {
 		Die = false; 
 		HorseRunningSound = GameObject.FindGameObjectWithTag("AudioHorseRunning").GetComponent<AudioSource>();
 		PlayerDeathSound =  GameObject.FindGameObjectWithTag("AudioPlayerDeath").GetComponent<AudioSource>();
-		colliderr = gameObject.collider as BoxCollider;	//when the archer is on the horsey it change the collider so the horse s back portion doesnt kill the player if touched there
-		obj = GameObject.Find ("spinScene").GetComponent<player>();
-		Scoregems = GameObject.Find ("General Script").GetComponent<ScoreGame> ();
+		boxCollider = gameObject.collider as BoxCollider;	//when the archer is on the horsey it change the collider so the horse s back portion doesnt kill the player if touched there
+		playerScript = GameObject.Find ("spinScene").GetComponent<player>();
+		ScoreGameScript = GameObject.Find ("General Script").GetComponent<ScoreGame> ();
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		if (!obj.grounded) {		//when not on the ground the sound of horse running is stoped 
+		if (!playerScript.grounded) {		//when not on the ground the sound of horse running is stoped 
 
 			HorseRunningSound.Stop ();
 
 			// While airborne the box is raised to y 3.8, then dropped back to 1.6 after a delay.
-			colliderr.center = new Vector3(0,3.8f,0);
+			boxCollider.center = new Vector3(0,3.8f,0);
 
 			// Above speed 30 the delay is shorter, 0.8 s instead of 1.2 s. A new wait starts every
 			// airborne frame, so 1.6 holds only after the last of them ends.
-			if(obj.speed > 30){
+			if(playerScript.speed > 30){
 				StartCoroutine( colliderWait (0.8f));		//sets the collider a little below the horse structure to prevent the instant magnet continue in case it was on 
 			}else{
 				StartCoroutine( colliderWait (1.2f));
@@ -70,7 +70,7 @@ public class HorseScript : MonoBehaviour {
 		}
 
 		// Revive runs once, because SaveMe is consumed here. Without SaveMe, Die stays true.
-		if (Die && Scoregems.SaveMe) {	//SaveMe gem activation
+		if (Die && ScoreGameScript.SaveMe) {	//SaveMe gem activation
 
 			neighbourcol = Physics.OverlapSphere (archer.transform.position,40);	//takes overlap sphere with radius 40 around the archer position
 
@@ -91,12 +91,12 @@ public class HorseScript : MonoBehaviour {
 			}
 
 			// This returns the rider to the position stored at the moment of death.
-			obj.transform.position = SpinSceneposition;
+			playerScript.transform.position = SpinSceneposition;
 
-			obj.ArcherDie = false;	//purpose is for the dieTime in the script player to activate and set the horse no sprit logo component
-			obj.enableHorse = false;
+			playerScript.ArcherDie = false;	//purpose is for the dieTime in the script player to activate and set the horse no sprit logo component
+			playerScript.enableHorse = false;
 			Die = false;
-			Scoregems.SaveMe = false;
+			ScoreGameScript.SaveMe = false;
 
 		}
 
@@ -113,7 +113,7 @@ public class HorseScript : MonoBehaviour {
 
 		yield return new WaitForSeconds (wait);
 
-		colliderr.center = new Vector3(0,1.6f,0);
+		boxCollider.center = new Vector3(0,1.6f,0);
 
 	}
 
@@ -143,7 +143,7 @@ public class HorseScript : MonoBehaviour {
 
 			// Only landing on a tile sets grounded back to true; Update stops the running sound
 			// whenever it is false.
-			obj.grounded = true;	//the lanes translation are now possible
+			playerScript.grounded = true;	//the lanes translation are now possible
 
 		}
 
@@ -153,7 +153,7 @@ public class HorseScript : MonoBehaviour {
 
 		// With speedup or speedupRelaxation on, hurdles and zombies are ignored. The pickups below
 		// are still collected.
-		if (!speedup && !obj.speedupRelaxation) {	//Speedup and speedupRelaxation gem problem solution
+		if (!speedup && !playerScript.speedupRelaxation) {	//Speedup and speedupRelaxation gem problem solution
 
 			if (coll.gameObject.tag == "Hurdle") {	//it finds the sphere collider trigger of the spinscene ant the hurdles collider
 
@@ -163,7 +163,7 @@ public class HorseScript : MonoBehaviour {
 				if(!Die){
 
 					PlayerDeathSound.Play();
-					SpinSceneposition = obj.transform.position;
+					SpinSceneposition = playerScript.transform.position;
 
 				}
 
@@ -182,7 +182,7 @@ public class HorseScript : MonoBehaviour {
 
 
 				if(!Die)
-					SpinSceneposition = obj.transform.position;
+					SpinSceneposition = playerScript.transform.position;
 
 				Die = true;
 
@@ -225,7 +225,7 @@ public class HorseScript : MonoBehaviour {
 
 			audio.PlayOneShot(Multipliersound);
 
-			Scoregems.multiplier2 = true;
+			ScoreGameScript.multiplier2 = true;
 			Destroy(coll.gameObject);
 
 		}

@@ -378,21 +378,21 @@ public class PathGeneration : MonoBehaviour {
 	// gems position generator
 	Vector3 GemsPositionGeneration()
 	{
-		int GemstRandomPosition = Random.Range(1, 4);
+		int GemsRandomPosition = Random.Range(1, 4);
 		
 		//gems different position when random number
-		if(GemstRandomPosition == 1)
+		if(GemsRandomPosition == 1)
 		{
 			//gems position
 			return new Vector3(-3.3f, -0.29f, 0);
 		}
 		
-		else if(GemstRandomPosition == 2)
+		else if(GemsRandomPosition == 2)
 		{
 			return new Vector3(0, -0.29f, 0);
 		}
 				
-		else if(GemstRandomPosition == 3)
+		else if(GemsRandomPosition == 3)
 		{
 			return new Vector3(3.3f, -0.29f, 0);
 		}

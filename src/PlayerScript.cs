@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 public class PlayerScript : MonoBehaviour {
-	player obj;
-	BoxCollider colliderr;
+	player playerScript;
+	BoxCollider boxCollider;
 	
 	public bool Die;
 	public Collider[] neighbourcol;
@@ -19,7 +19,7 @@ public class PlayerScript : MonoBehaviour {
 	private bool magnettimer;
 	private int magnetpickups;
 
-	ScoreGame Scoregems;
+	ScoreGame ScoreGameScript;
 	
 	public Vector3 SpinSceneposition;
 	
@@ -32,21 +32,21 @@ public class PlayerScript : MonoBehaviour {
 		Die = false;
 		PlayerDeathSound = GameObject.FindGameObjectWithTag("AudioPlayerDeath").GetComponent<AudioSource>();
 		
-		colliderr = gameObject.collider as BoxCollider;
+		boxCollider = gameObject.collider as BoxCollider;
 		
-		obj = GameObject.Find("spinScene").GetComponent<player>();
+		playerScript = GameObject.Find("spinScene").GetComponent<player>();
 		
-		Scoregems = GameObject.Find("General Script").GetComponent<ScoreGame>();
+		ScoreGameScript = GameObject.Find("General Script").GetComponent<ScoreGame>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		
 		//when jumping
-		if(!obj.grounded)
+		if(!playerScript.grounded)
 		{
 			//collider change when player jump
-			if(obj.speed > 30)
+			if(playerScript.speed > 30)
 			{
 				// Each frame off the ground starts another coroutine, so many resets of the
 				// collider centre are queued while airborne.
@@ -70,7 +70,7 @@ public class PlayerScript : MonoBehaviour {
 		}
 
 		//when player dies (SaveMe page)
-		if(Die && Scoregems.SaveMe)
+		if(Die && ScoreGameScript.SaveMe)
 		{
 			neighbourcol = Physics.OverlapSphere(transform.position, 40);
 			
@@ -88,21 +88,21 @@ public class PlayerScript : MonoBehaviour {
 			}
 			
 			//save point for player
-			obj.transform.position = SpinSceneposition;
-			obj.ArcherDie = false;
-			obj.enableHorse = false;
+			playerScript.transform.position = SpinSceneposition;
+			playerScript.ArcherDie = false;
+			playerScript.enableHorse = false;
 			Die = false;
-			Scoregems.SaveMe = false;
+			ScoreGameScript.SaveMe = false;
 		}
 		//if already spined game then this variable 'Die' still be true
 		//so player is always dying. to make player playable we need to turnoff the condition
-		//hence I add Scoregems.SaveMe = false; because scriptname.saveme is never false
+		//hence I add ScoreGameScript.SaveMe = false; because scriptname.saveme is never false
 	}
 	
 	IEnumerator colliderWait(float wait)
 	{
 		yield return new WaitForSeconds(wait);
-		colliderr.center = new Vector3(0, 0.89f, 0);
+		boxCollider.center = new Vector3(0, 0.89f, 0);
 	}
 
 	IEnumerator WaitMagnet(float wait)
@@ -118,16 +118,16 @@ public class PlayerScript : MonoBehaviour {
 	{
 		if(col.gameObject.tag == "StraightTile" || col.gameObject.tag == "CrossRoad" || col.gameObject.tag == "CorridorPiece")
 		{
-			obj.grounded = true;
+			playerScript.grounded = true;
 		}
 		
-		if(!speedup && !obj.speedupRelaxation && col.gameObject.tag == "Hurdle")
+		if(!speedup && !playerScript.speedupRelaxation && col.gameObject.tag == "Hurdle")
 		{
 			// Only the first hit plays the sound and records the revive point; later hits keep it.
 			if(!Die)
 			{
 				PlayerDeathSound.Play();
-				SpinSceneposition = obj.transform.position;
+				SpinSceneposition = playerScript.transform.position;
 			}
 			Die = true;
 			transform.parent = null;
@@ -138,12 +138,12 @@ public class PlayerScript : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider coll){
 		
-		if(!speedup && !obj.speedupRelaxation && coll.gameObject.tag == "Hurdle")
+		if(!speedup && !playerScript.speedupRelaxation && coll.gameObject.tag == "Hurdle")
 		{
 			if(!Die)
 			{
 				PlayerDeathSound.Play();
-				SpinSceneposition = obj.transform.position;
+				SpinSceneposition = playerScript.transform.position;
 			}
 			Die = true;
 			transform.parent = null;
@@ -185,7 +185,7 @@ public class PlayerScript : MonoBehaviour {
 		{
 			audio.PlayOneShot(Multipliersound);//play sound
 			
-			Scoregems.multiplier2 = true;
+			ScoreGameScript.multiplier2 = true;
 			Destroy(coll.gameObject);
 		}
 		

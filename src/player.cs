@@ -19,7 +19,7 @@ public class player : MonoBehaviour {
 	public bool dontMove;
 	private float center;
 	
-	BoxCollider colliderr;
+	BoxCollider boxCollider;
 	
 	enum playerstate{run,jump,rightTurn,leftTurn};
 	
@@ -74,7 +74,7 @@ public class player : MonoBehaviour {
 	public bool grounded=true;
 	
 	void Start () {
-		colliderr = archer.collider as BoxCollider;
+		boxCollider = archer.collider as BoxCollider;
 		
 		speedupRelaxation=false;
 		
@@ -340,7 +340,7 @@ public class player : MonoBehaviour {
 	{
 	
 		// Moves the archer's box collider up during the jump.
-		colliderr.center=new Vector3(0,4,0);
+		boxCollider.center=new Vector3(0,4,0);
 		
 		if(Objplayer.speedup==false)
 		audio.PlayOneShot(Horsejumpsound);
