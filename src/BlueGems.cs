@@ -11,13 +11,13 @@ public class BlueGems : MonoBehaviour {
 
 	
 	player Player;
-	public bool aa;
+	public bool nearArcher;
 
 	public AudioClip coinsound;
 	AudioSource coinAudio;
 	// Use this for initialization
 	void Start () {
-		aa =false;
+		nearArcher =false;
 		magnet = true;
 		Player = GameObject.FindGameObjectWithTag ("Spinscene").GetComponent <player>();
 
@@ -66,7 +66,7 @@ public class BlueGems : MonoBehaviour {
 		
 		// Within 5 units the gem is removed after 0.3 s.
 		if (Vector3.Distance (transform.position, archer.transform.position) < 5) {
-			aa=true;
+			nearArcher=true;
 			Destroy(gameObject,0.3f);
 		}
 		

@@ -18,7 +18,7 @@ public class ScoreGame : MonoBehaviour {
 
 	//save me
 	public bool SaveMe;
-	public bool temp;
+	public bool revived;
 
 	//saveMebutton false
 	public bool SaveMeButtonFalse;
@@ -55,7 +55,7 @@ public class ScoreGame : MonoBehaviour {
 	public int X2sec;
 	
 	//SaveMe count
-	public int keysss;
+	public int keys;
 	
 	// Use this for initialization
 	void Start () {
@@ -71,7 +71,7 @@ public class ScoreGame : MonoBehaviour {
 		//SaveMe vars
 		SaveMeButtonFalse = false;
 		SaveMe = false;
-		temp = false;
+		revived = false;
 
 		playerScript = GameObject.FindGameObjectWithTag("archer").GetComponent<PlayerScript>();
 
@@ -150,8 +150,8 @@ public class ScoreGame : MonoBehaviour {
 		Gemslable.text = gems.ToString();
 		
 		// The label shows last frame's key count because it is read after the label is set.
-		keylabel.text = keysss.ToString();
-		keysss = PlayerPrefs.GetInt("keys");
+		keylabel.text = keys.ToString();
+		keys = PlayerPrefs.GetInt("keys");
 
 		//SaveMe game playerdie
 		if(playerScript.Die && !SaveMeButtonFalse)
@@ -164,7 +164,7 @@ public class ScoreGame : MonoBehaviour {
 			{
 				SaveMebtn.SetActive(true);//save me button active 
 				StartCoroutine(SaveMeButtonTimer(4));
-				temp = false;
+				revived = false;
 			}
 		}
 		
@@ -191,7 +191,7 @@ public class ScoreGame : MonoBehaviour {
 	IEnumerator SaveMeButtonTimer(float wait)
 	{
 		yield return new WaitForSeconds(wait);
-		if(!SaveMe && !temp)
+		if(!SaveMe && !revived)
 		{
 			SaveMeButtonFalse = true;
 			SaveMebtn.SetActive(false);
@@ -217,7 +217,7 @@ public class ScoreGame : MonoBehaviour {
 			
 			//android phone backkey fails
 			SaveMe = true;
-			temp = true;
+			revived = true;
 			SaveMeButton = false;
 		}
 		
@@ -231,7 +231,7 @@ public class ScoreGame : MonoBehaviour {
 			Time.timeScale = 0;
 			
 			//android phone backkey false
-			temp = false;
+			revived = false;
 			
 			GameControl.SetActive(false);
 			DeadControl.SetActive(true);			
